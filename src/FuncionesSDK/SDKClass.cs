@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Text;
+using static FuncionesSDK.SDK;
+using static FuncionesSDK.funciones;
+using System.Runtime.InteropServices;
+using Microsoft.Data.Sqlite;
+using System.Runtime.Versioning;
+
+namespace FuncionesSDK
+{
+    public static class listas
+    {    
+        private static int lError;
+        private static StringBuilder aValor;
+        private static StringBuilder aValor2;
+        private static StringBuilder aValor3;
+
+        private static List<string> listaProdroductos = new List<string>();
+        private static List<string> listaAlmacenes = new List<string>();
+        /// <summary>
+        /// Reads a field of the product the SDK cursor currently points at, into a 255-character
+        /// buffer.
+        /// </summary>
+        public static string leeDatoProducto(string campo)
+        {
+            StringBuilder Valor;
+            Valor = new StringBuilder(255);
+            SDK.fLeeDatoProducto(campo, Valor, 255);
+            return Valor.ToString();
+        }
+
+        /// <summary>
+        /// Walks every product from the first and keeps only the codes whose CTIPOPRO01 equals num.
+        /// The walk ends when the code read after a move comes back empty.
+        /// </summary>
+        public static List<string> lista_Productos(string num)      //crear listas con los codigos de los productos
+        {
+            List<string> listaProductos = new List<string>();
+            lError = SDK.fPosPrimerProducto();
+            string codigos = leeDatoProducto("CCODIGOP01");
+            // The body runs at least once, so the first record is tested even when its code is
+            // empty.
+            do
+            {
+                if ((leeDatoProducto("CTIPOPRO01").Equals(num)))
+                {
+                    listaProductos.Add(codigos);
+                }
+                lError = SDK.fPosSiguienteProducto();
+                codigos = leeDatoProducto("CCODIGOP01");
+            }
+            while (codigos !="");
+            return listaProductos;
+        }
+
+        public static string leeDatoCliente(string campo)
+        {
+            StringBuilder Valor;
+            Valor = new StringBuilder(255);
+            SDK.fLeeDatoCteProv(campo, Valor, 255);
+            return Valor.ToString();
+        }
+
+        /// <summary>
+        /// Unlike lista_Productos, every code is added unfiltered, including the first one even if
+        /// it reads empty.
+        /// </summary>
+        public static List<string> lista_Clientes()         //crear listas con los codigos de los clientes
+        {
+            List<string> lista_Clientes = new List<string>();
+            lError = SDK.fPosPrimerCteProv();
+            string codigo = leeDatoCliente("CCODIGOC01");
+            do
+            {
+                lista_Clientes.Add(codigo);
+                lError = SDK.fPosSiguienteCteProv();
+                codigo = leeDatoCliente("CCODIGOC01");
+            }
+            while (codigo != "");
+            return lista_Clientes;
+        }
+
+        /// <summary>
+        /// Returns the same static list on every call after clearing it, so a list returned earlier
+        /// changes when this runs again.
+        /// </summary>
+        public static List<string> todosProductos()                  //para almacenar en una tabla
+        {
+            listaProdroductos.Clear();
+            aValor = new StringBuilder();
+            aValor2 = new StringBuilder();
+            StringBuilder aValor3 = new StringBuilder();
+            SDK.lError = SDK.fPosPrimerProducto();
+            SDK.lError = SDK.fLeeDatoProducto("CCODIGOP01", aValor, 30);
+            SDK.lError = SDK.fLeeDatoProducto("CNOMBREP01", aValor2, 60);
+            // The first record is added before any empty check, so an empty first code still lands
+            // in the list.
+            listaProdroductos.Add(aValor.ToString());
+            do
+            {
+                SDK.lError = SDK.fPosSiguienteProducto();
+                SDK.lError = SDK.fLeeDatoProducto("CCODIGOP01", aValor, 30);
+                SDK.lError = SDK.fLeeDatoProducto("CNOMBREP01", aValor2, 60);
+                SDK.lError = SDK.fLeeDatoProducto("CCONTROL01", aValor3, 10);
+                // Stops before adding, so the empty code that marks the end is never stored.
+                if (aValor.ToString() == "")
+                    break;
+                listaProdroductos.Add(aValor.ToString());
+            } while ((aValor.ToString() != ""));
+            return listaProdroductos;
+        }
+        public static List<string> todosAlmacenes()            //para almacenar en una lista
+        {
+            listaAlmacenes.Clear();
+            aValor = new StringBuilder();
+            aValor2 = new StringBuilder();
+            SDK.lError = SDK.fPosPrimerAlmacen();
+            SDK.lError = SDK.fLeeDatoAlmacen("CCODIGOALMACEN", aValor, 30);
+            SDK.lError = SDK.fLeeDatoAlmacen("CNOMBREALMACEN", aValor2, 60);
+            listaAlmacenes.Add(aValor.ToString());
+            do            
+            {                
+                SDK.lError = SDK.fPosSiguienteAlmacen();
+                SDK.lError = SDK.fLeeDatoAlmacen("CCODIGOALMACEN", aValor, 30);
+                SDK.lError = SDK.fLeeDatoAlmacen("CNOMBREALMACEN", aValor2, 60);
+                if (aValor.ToString() == "")
+                    break;
+                listaAlmacenes.Add(aValor.ToString());
+            } while ((aValor.ToString() != ""));
+            return listaAlmacenes;
+        }
+        /// <summary>
+        /// Reverse lookup: returns the key of the first entry whose value matches. Returns an empty
+        /// string when nothing matches.
+        /// </summary>
+        public static string selecLista (string valorLista, Dictionary<string, string> diccionario)
+        {
+            string valor = string.Empty;
+            foreach (var opcion in diccionario)
+            {
+                if (opcion.Value == valorLista)
+                {
+                    valor = opcion.Key;
+                    break;
+                }
+            }
+            return valor;
+        }
+    }
+    public static class funciones  //funciones que se usan en repetidas ocasiones
+    {
+        [DllImport("user32.DLL", EntryPoint = "ReleaseCapture")]
+        public extern static void ReleaseCapture();
+        [DllImport("user32.DLL", EntryPoint = "SendMessage")]
+        public extern static void SendMessage(System.IntPtr hWnd, int wMsg, int wParam, int lParam);
+        public static string txtVacio(string dato)
+        {
+            string otro="";
+            if (dato == null)
+                return otro;
+            else
+                return dato;
+        }
+        public static string objVacio(object dato)
+        {
+            string otro="";
+            if (dato != null)
+                return dato.ToString();
+            else
+                return otro;
+        }
+
+        /// <summary>
+        /// Unlike txtVacio, both null and "" become "0".
+        /// </summary>
+        public static string numVacio(string dato)
+        {
+            string otro="0";
+            if (dato == null || dato.Equals(""))
+                return otro;
+            else
+                return dato;
+        }
+        /// <summary>
+        /// Only null becomes "0". An object whose text is "" is returned as "".
+        /// </summary>
+        public static string numVacioObj(object dato)
+        {
+            string otro = "0";
+            if (dato!=null)
+                return dato.ToString();
+            else
+                return otro;
+        }
+    }
+}
