@@ -7,7 +7,7 @@ using System.IO;
 
 namespace FuncionesSDK
 {
-    class SDK_Comercial
+    class SDK
     {
         /// <summary>
         /// aSerie is marshalled as an ANSI StringBuilder so the native side can write the series
@@ -552,6 +552,9 @@ namespace FuncionesSDK
         public static extern int fCancelaUUID(string aUUID, string aIdDConcepto, string aPass);
 
         [DllImport(@"MGWServicios.dll", CharSet=CharSet.Ansi)]
+        public static extern int fCancelaUUID40(string aUUID, string aMotivo, string aUUIDSustituye, string aSerie, double aTotal, string aConcepto, string aPass, ref int aEstatusCancelacion);
+
+        [DllImport(@"MGWServicios.dll", CharSet=CharSet.Ansi)]
         public static extern int fCancelaNominaUUID(string aUUID, string aIdDConcepto, string aPass);
 
         [DllImport(@"MGWServicios.dll", CharSet=CharSet.Ansi)]
@@ -687,6 +690,52 @@ namespace FuncionesSDK
             }
             return sMensaje.ToString();
         }
+
+        /// <summary>
+        /// Like rError, with the name of the failing function in the message; returns the code
+        /// itself, so callers compare it with 0.
+        /// </summary>
+        public static int rError(string funcion, int iError)
+        {
+            System.Text.StringBuilder sMensaje = new System.Text.StringBuilder(512);
+
+            if (iError != 0)
+            {
+                fError(iError, sMensaje, 512);
+                MessageBox.Show("Error en " + funcion + ": " + sMensaje);
+            }
+            return iError;
+        }
+
+        /// <summary>
+        /// Returns the value stored under the key, or an empty string when the key is absent.
+        /// </summary>
+        public static string selecListaValor(string llave, Dictionary<string, string> diccionario)
+        {
+            string valor = string.Empty;
+            foreach (var opcion in diccionario)
+            {
+                if (opcion.Key == llave)
+                {
+                    valor = opcion.Value;
+                    break;
+                }
+            }
+            return valor;
+        }
+
+        // Records that the SDK fills by reference; no call of this program passes one.
+        public struct tProduto { }
+        public struct tDocumento { }
+        public struct tLlaveDoc { }
+        public struct tMovimiento { }
+        public struct tSeriesCapas { }
+        public struct tCaracteristicas { }
+        public struct tRegMovimientoCDesctos { }
+        public struct tCteProv { }
+        public struct tValorClasificacion { }
+        public struct tDireccion { }
+        public struct tUnidad { }
         
 
        

@@ -42,7 +42,7 @@ namespace FuncionesSDK
             funcionesGenerales.todosConceptos(listConceptos, cbConcepto);
             funcionesGenerales.todosClientes(listClientes);
             funcionesGenerales.todosDocumentosFE(listDocumentos, listClientes, listConceptos, listDoctoSinU);
-            funcionesGenerales.DocumentosJallavik(listDocumentosSD);
+            funcionesGenerales.DocumentosSecudoc(listDocumentosSD);
             // This order matters: the relation grid depends on listUUIDFiltrado, and that list is
             // built here.
             fLlenarGridCancelacion();
@@ -121,7 +121,7 @@ namespace FuncionesSDK
 
                             // "02" is the cancellation reason named in lblAdvertencia. Only UUID,
                             // serie, total, concept and password come from the form.
-                            aError = SDK_AdmFac.fCancelaUUID40(UUID.ToString(), "02", "", Serie.ToString(), Convert.ToDouble(Totals), Concepto, txtContrasenaCan.Text, ref aEstatusCancelacion);
+                            aError = SDK.fCancelaUUID40(UUID.ToString(), "02", "", Serie.ToString(), Convert.ToDouble(Totals), Concepto, txtContrasenaCan.Text, ref aEstatusCancelacion);
 
                             if (aError == 0)
                             {
@@ -134,7 +134,7 @@ namespace FuncionesSDK
                                 // The same 200 is passed as the buffer size, so the message cannot
                                 // exceed the builder's capacity.
                                 StringBuilder mCadena = new StringBuilder(200);
-                                SDK_AdmFac.fError(aError, mCadena, 200);
+                                SDK.fError(aError, mCadena, 200);
                                 MessageBox.Show(this, aError.ToString() + " - " + mCadena.ToString(), "Capturar Contraseña", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
@@ -248,7 +248,7 @@ namespace FuncionesSDK
                 if (cantCells != dgvRelaciones.Rows.Count)
                 { 
                     funcionesGenerales.todosDocumentosFE(listDocumentos, listClientes, listConceptos, listDoctoSinU);
-                    funcionesGenerales.DocumentosJallavik(listDocumentosSD);
+                    funcionesGenerales.DocumentosSecudoc(listDocumentosSD);
                     fLlenarGridCancelacion();
                     fLlenarGridRelacion();
                 }
@@ -263,7 +263,7 @@ namespace FuncionesSDK
             funcionesGenerales.todosConceptos(listConceptos, cbConcepto);
             funcionesGenerales.todosClientes(listClientes);
             funcionesGenerales.todosDocumentosFE(listDocumentos, listClientes, listConceptos, listDoctoSinU);
-            funcionesGenerales.DocumentosJallavik(listDocumentosSD);
+            funcionesGenerales.DocumentosSecudoc(listDocumentosSD);
             fLlenarGridCancelacion();
             fLlenarGridRelacion();
         }

@@ -258,7 +258,7 @@ namespace FuncionesSDK
 						sSerie = oSerie.ToString();
 
 						// The folio must go in as a number before it is trimmed below.
-						SDK.fDocumentoUUID(conce.vCodigoConcepto, oSerie, Convert.ToDouble(oFolio.ToString()), oSUUID);
+						SDK.fDocumentoUUID(conce.vCodigoConcepto, sSerie, Convert.ToDouble(oFolio.ToString()), oSUUID);
 
 						// Removes the last three characters of the folio as text, for example
 						// "125.00" becomes "125"; a folio shorter than three characters throws.
