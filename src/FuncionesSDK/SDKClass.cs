@@ -89,9 +89,9 @@ namespace FuncionesSDK
         public static List<string> todosProductos()                  //para almacenar en una tabla
         {
             listaProdroductos.Clear();
-            aValor = new StringBuilder();
-            aValor2 = new StringBuilder();
-            StringBuilder aValor3 = new StringBuilder();
+            aValor = new StringBuilder(30);
+            aValor2 = new StringBuilder(60);
+            StringBuilder aValor3 = new StringBuilder(10);
             SDK.lError = SDK.fPosPrimerProducto();
             SDK.lError = SDK.fLeeDatoProducto("CCODIGOP01", aValor, 30);
             SDK.lError = SDK.fLeeDatoProducto("CNOMBREP01", aValor2, 60);
@@ -114,8 +114,8 @@ namespace FuncionesSDK
         public static List<string> todosAlmacenes()            //para almacenar en una lista
         {
             listaAlmacenes.Clear();
-            aValor = new StringBuilder();
-            aValor2 = new StringBuilder();
+            aValor = new StringBuilder(30);
+            aValor2 = new StringBuilder(60);
             SDK.lError = SDK.fPosPrimerAlmacen();
             SDK.lError = SDK.fLeeDatoAlmacen("CCODIGOALMACEN", aValor, 30);
             SDK.lError = SDK.fLeeDatoAlmacen("CNOMBREALMACEN", aValor2, 60);

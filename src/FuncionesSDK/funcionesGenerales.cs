@@ -43,10 +43,10 @@ namespace FuncionesSDK
             cmbConcepto.Items.Clear();
             dConceptos.Clear();
 
-            StringBuilder oCodigoConcepto = new StringBuilder();
-            StringBuilder oNombreConcepto = new StringBuilder();
-            StringBuilder oBandCFDI = new StringBuilder();
-            StringBuilder oBandNatural = new StringBuilder();
+            StringBuilder oCodigoConcepto = new StringBuilder(30);
+            StringBuilder oNombreConcepto = new StringBuilder(60);
+            StringBuilder oBandCFDI = new StringBuilder(10 + 1);
+            StringBuilder oBandNatural = new StringBuilder(30);
 
             SDK.lError = SDK.fPosPrimerConceptoDocto();
             while (SDK.lError == 0)
@@ -191,11 +191,11 @@ namespace FuncionesSDK
 		{
 			listConceptos.Clear();
 
-			StringBuilder oCodigoConcepto = new StringBuilder();
-			StringBuilder oCodigoAlfaConcepto = new StringBuilder();
-			StringBuilder oNombreConcepto = new StringBuilder();
-			StringBuilder oBanderaCFD = new StringBuilder();
-			StringBuilder oBanderaNatural = new StringBuilder();
+			StringBuilder oCodigoConcepto = new StringBuilder(30);
+			StringBuilder oCodigoAlfaConcepto = new StringBuilder(30);
+			StringBuilder oNombreConcepto = new StringBuilder(60);
+			StringBuilder oBanderaCFD = new StringBuilder(10 + 1);
+			StringBuilder oBanderaNatural = new StringBuilder(30);
 
 			SDK.lError = SDK.fPosPrimerConceptoDocto();
 			while (SDK.lError == 0)
@@ -244,11 +244,11 @@ namespace FuncionesSDK
 					{
 						string sSerie;
 
-						StringBuilder oIdDocto = new StringBuilder();
-						StringBuilder oSUUID = new StringBuilder();
-						StringBuilder oSerie = new StringBuilder();
-						StringBuilder oFolio = new StringBuilder();
-						StringBuilder oTotal = new StringBuilder();
+						StringBuilder oIdDocto = new StringBuilder(255);
+						StringBuilder oSUUID = new StringBuilder(255);
+						StringBuilder oSerie = new StringBuilder(255);
+						StringBuilder oFolio = new StringBuilder(255);
+						StringBuilder oTotal = new StringBuilder(255);
 
 						SDK.rError("fLeeDatoDocumento", SDK.fLeeDatoDocumento("CIDDOCUMENTO", oIdDocto, 255));
 						SDK.rError("fLeeDatoDocumento", SDK.fLeeDatoDocumento("CSERIEDO01", oSerie, 255));
@@ -289,7 +289,7 @@ namespace FuncionesSDK
 		{
 			listClientes.Clear();
 
-			StringBuilder oCodigoCteProv = new StringBuilder();
+			StringBuilder oCodigoCteProv = new StringBuilder(30);
 
 			SDK.lError = SDK.fPosPrimerCteProv();
 			do
@@ -316,8 +316,8 @@ namespace FuncionesSDK
 
 			List<string> listClientes = new List<string>();
 
-			StringBuilder oCodigoCteProv = new StringBuilder();
-			StringBuilder oNombreCteProv = new StringBuilder();
+			StringBuilder oCodigoCteProv = new StringBuilder(30);
+			StringBuilder oNombreCteProv = new StringBuilder(60);
 
 			SDK.lError = SDK.fPosPrimerCteProv();
 
@@ -351,7 +351,7 @@ namespace FuncionesSDK
 		/// </summary>
 		public static bool conceptoCFDI(string concepto)
 		{
-			StringBuilder oBandCFDI = new StringBuilder();
+			StringBuilder oBandCFDI = new StringBuilder(10 + 1);
 
 			if (SDK.rError("fBuscaConceptoDocto", SDK.fBuscaConceptoDocto(concepto)) == 0)
 			{
