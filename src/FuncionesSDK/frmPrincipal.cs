@@ -138,10 +138,8 @@ namespace FuncionesSDK
 
 			int piEmpresa = 0;
 
-			// The first position is overwritten straight away by the next call, so the first
-			// company the SDK reports never reaches the list.
+			// The first position is listed too; the loop moves to the next one after each add.
 			SDK.lError = SDK.fPosPrimerEmpresa(ref piEmpresa, oNombreBD, oNombreEmpresa);
-			SDK.lError = SDK.fPosSiguienteEmpresa(ref piEmpresa, oNombreBD, oNombreEmpresa);
 
 			while (SDK.lError == 0)
 			{
