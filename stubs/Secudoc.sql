@@ -1,0 +1,8 @@
+-- The stamped CFDIs of the sample company (stubs/muestra/Empresas/Demo/Secudoc.db), made from
+-- this text when missing. dateREGISTRATION is an OLE Automation date.
+CREATE TABLE DOCUMENTS (ID INTEGER PRIMARY KEY, blobDocument BLOB, stampUUID TEXT, certID TEXT, dateREGISTRATION REAL);
+INSERT INTO DOCUMENTS VALUES
+(1, CAST('<cfdi:Comprobante xmlns:cfdi="http://www.sat.gob.mx/cfd/4" Serie="A" Folio="101" Total="1160.00" Fecha="2023-03-10T10:15:00" TipoDeComprobante="I"><cfdi:Receptor Rfc="CNO010101AB1" Nombre="COMERCIALIZADORA DEL NORTE"/></cfdi:Comprobante>' AS BLOB), '3F2A6C1E-7B4D-4E8A-9C21-5D0E8F7A1B01', '30001000000500000001', 44995.43),
+(2, CAST('<cfdi:Comprobante xmlns:cfdi="http://www.sat.gob.mx/cfd/4" Serie="A" Folio="102" Total="580.00" Fecha="2023-03-12T09:30:00" TipoDeComprobante="I"><cfdi:Receptor Rfc="CNO010101AB1" Nombre="COMERCIALIZADORA DEL NORTE"/></cfdi:Comprobante>' AS BLOB), '3F2A6C1E-7B4D-4E8A-9C21-5D0E8F7A1B02', '30001000000500000001', 44997.40),
+(3, CAST('<cfdi:Comprobante xmlns:cfdi="http://www.sat.gob.mx/cfd/4" Serie="A" Folio="103" Total="2320.00" Fecha="2023-04-02T12:00:00" TipoDeComprobante="I"><cfdi:Receptor Rfc="SIB020202CD2" Nombre="SERVICIOS INTEGRALES DEL BAJIO"/></cfdi:Comprobante>' AS BLOB), '3F2A6C1E-7B4D-4E8A-9C21-5D0E8F7A1B03', '30001000000500000001', 45018.50),
+(4, CAST('<cfdi:Comprobante xmlns:cfdi="http://www.sat.gob.mx/cfd/4" Serie="B" Folio="9" Total="1500.00" Fecha="2023-04-03T16:45:00" TipoDeComprobante="I"><cfdi:Receptor Rfc="SIB020202CD2" Nombre="SERVICIOS INTEGRALES DEL BAJIO"/></cfdi:Comprobante>' AS BLOB), '3F2A6C1E-7B4D-4E8A-9C21-5D0E8F7A1B04', '30001000000500000001', 45019.70);
