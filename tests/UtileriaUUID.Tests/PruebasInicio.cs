@@ -33,6 +33,34 @@ namespace UtileriaUUID.Tests
         }
 
         [Fact]
+        public void IniciarSDKListaTodasLasEmpresasOMuestraElMensajeDelSDK()
+        {
+            string sdk = Ayudas.Instalacion(), vacia = Ayudas.Temporal();
+            Ayudas.EnHilo(() =>
+            {
+                Ayudas.RegistroSDK(sdk);
+                using (var forma = new frmPrincipal())
+                {
+                    forma.Show();
+                    var empresas = Ayudas.Control<ComboBox>(forma, "cboEmpresas");
+                    Assert.Empty(Ayudas.Mensajes(Ayudas.Control<Button>(forma, "btnIniciarSDK").PerformClick));
+                    Assert.True(empresas.Enabled);
+                    Assert.Equal(new[] { sdk + "/uno", sdk + "/dos" }, empresas.Items.Cast<string>());
+                    Assert.Equal(0, empresas.SelectedIndex);
+                }
+                using (var forma = new frmPrincipal())
+                {
+                    forma.Show();
+                    Ayudas.Control<TextBox>(forma, "txtRutaSDK").Text = vacia;
+                    var mensajes = Ayudas.Mensajes(Ayudas.Control<Button>(forma, "btnIniciarSDK").PerformClick);
+                    Assert.Equal(new[] { "Error en fSetNombrePAQ: El directorio del SDK no tiene la tabla de empresas (empresas.txt)." }, mensajes);
+                    Assert.False(Ayudas.Control<ComboBox>(forma, "cboEmpresas").Enabled);
+                    Assert.True(Ayudas.Control<Button>(forma, "btnIniciarSDK").Enabled);
+                }
+            });
+        }
+
+        [Fact]
         public void LosValoresVaciosSeSustituyenYLasListasSeBuscanPorValorOLlave()
         {
             Assert.Equal("", funciones.txtVacio(null));
