@@ -161,6 +161,7 @@ namespace FuncionesSDK
             this.btnCancelar.TabIndex = 1;
             this.btnCancelar.Text = "Cancelar Seleccionados";
             this.btnCancelar.UseVisualStyleBackColor = true;
+            this.btnCancelar.Click += new System.EventHandler(this.btnCancelar_Click);
             // 
             // dgvUUID
             // 
