@@ -96,7 +96,7 @@ namespace FuncionesSDK
 		internal static void DocumentosSecudoc(List<Documentos> listDocumentosSD)
 		{
 			listDocumentosSD.Clear();
-			string sqlConnectionStringD = "Data Source=" + frmPrincipal.rutaEmpresa + "\\" + "Secudoc.db";
+			string sqlConnectionStringD = "Data Source=" + System.IO.Path.Combine(frmPrincipal.rutaEmpresa, "Secudoc.db");
 			DateTime dtimeActualD;
 			DateTime dtimeActualD2;
 
