@@ -185,11 +185,12 @@ namespace FuncionesSDK
 
 		/// <summary>
 		/// Keeps only concepts whose CESCFD flag is "1" and adds their names to the combo; the
-		/// combo is not cleared first.
+		/// combo is cleared with the list.
 		/// </summary>
 		internal static void todosConceptos(List<Conceptos> listConceptos, ComboBox cmbConcepto)
 		{
 			listConceptos.Clear();
+			cmbConcepto.Items.Clear();
 
 			StringBuilder oCodigoConcepto = new StringBuilder(30);
 			StringBuilder oCodigoAlfaConcepto = new StringBuilder(30);
