@@ -283,8 +283,8 @@ namespace FuncionesSDK
 
 
 		/// <summary>
-		/// Moves to the next record before reading, so the first client is skipped; the loop stops
-		/// on the first empty code.
+		/// Reads from the first client on, moving to the next after each add; the loop stops on
+		/// the first empty code.
 		/// </summary>
 		internal static void todosClientes(List<string> listClientes)
 		{
@@ -295,20 +295,20 @@ namespace FuncionesSDK
 			SDK.lError = SDK.fPosPrimerCteProv();
 			do
 			{
-				SDK.lError = SDK.fPosSiguienteCteProv();
-
 				SDK.lError = SDK.fLeeDatoCteProv("CCODIGOC01", oCodigoCteProv, 30);
 
 				if (oCodigoCteProv.ToString() == "")
 					break;
 
 				listClientes.Add(oCodigoCteProv.ToString());
+
+				SDK.lError = SDK.fPosSiguienteCteProv();
 			}
 			while (oCodigoCteProv.ToString() != "");
 		}
 
 		/// <summary>
-		/// Unlike the list overload, this reads the first client too. An empty first code is still
+		/// Like the list overload, this reads the first client too. An empty first code is still
 		/// added as a key before the check.
 		/// </summary>
 		public static void todosClientes(Dictionary<string, string> dClientes)
