@@ -109,35 +109,7 @@ namespace FuncionesSDK
                     // Otherwise nothing is sent and no message is shown here.
                     if ((SDK.rError("fInicializaLicenseInfo", SDK.fInicializaLicenseInfo(frmPrincipal.sSistema))) == 0)
                     {
-                        foreach (DataGridViewRow dataRow in dgvUUID.SelectedRows){
-
-                            int aError = 0;
-                            int aEstatusCancelacion = 0;
-                            object UUID = dataRow.Cells[0].Value;
-                            object Serie = dataRow.Cells[1].Value;
-                            object Totals = dataRow.Cells[4].Value;
-                            // The concept is looked up by its display name in the combo box.
-                            string Concepto = listConceptos.Find(x => x.vNombreConcepto == cbConcepto.Text).vIdConcepto;
-
-                            // "02" is the cancellation reason named in lblAdvertencia. Only UUID,
-                            // serie, total, concept and password come from the form.
-                            aError = SDK.fCancelaUUID40(UUID.ToString(), "02", "", Serie.ToString(), Convert.ToDouble(Totals), Concepto, txtContrasenaCan.Text, ref aEstatusCancelacion);
-
-                            if (aError == 0)
-                            {
-                                // Column 5 is Estado. It shows the status text only when the call
-                                // returns 0.
-                                dataRow.Cells[5].Value = fEstatusCancelacion(aEstatusCancelacion);
-                            }
-                            else
-                            {
-                                // The same 200 is passed as the buffer size, so the message cannot
-                                // exceed the builder's capacity.
-                                StringBuilder mCadena = new StringBuilder(200);
-                                SDK.fError(aError, mCadena, 200);
-                                MessageBox.Show(this, aError.ToString() + " - " + mCadena.ToString(), "Capturar Contraseña", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            }
-                        }
+                        fCancelarSeleccionados();
 
                     }
                 }
@@ -151,6 +123,43 @@ namespace FuncionesSDK
             { 
                 MessageBox.Show(this, "Selecciona un concepto para realizar la cancelación.", "Seleccionar concepto", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 cbConcepto.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Cancels each selected UUID with reason "02" and writes the status in Estado, or shows
+        /// the SDK's message; btnCancelar_Click calls it once the licence check passes.
+        /// </summary>
+        private void fCancelarSeleccionados()
+        {
+            foreach (DataGridViewRow dataRow in dgvUUID.SelectedRows){
+
+                int aError = 0;
+                int aEstatusCancelacion = 0;
+                object UUID = dataRow.Cells[0].Value;
+                object Serie = dataRow.Cells[1].Value;
+                object Totals = dataRow.Cells[4].Value;
+                // The concept is looked up by its display name in the combo box.
+                string Concepto = listConceptos.Find(x => x.vNombreConcepto == cbConcepto.Text).vIdConcepto;
+
+                // "02" is the cancellation reason named in lblAdvertencia. Only UUID,
+                // serie, total, concept and password come from the form.
+                aError = SDK.fCancelaUUID40(UUID.ToString(), "02", "", Serie.ToString(), Convert.ToDouble(Totals), Concepto, txtContrasenaCan.Text, ref aEstatusCancelacion);
+
+                if (aError == 0)
+                {
+                    // Column 5 is Estado. It shows the status text only when the call
+                    // returns 0.
+                    dataRow.Cells[5].Value = fEstatusCancelacion(aEstatusCancelacion);
+                }
+                else
+                {
+                    // The same 200 is passed as the buffer size, so the message cannot
+                    // exceed the builder's capacity.
+                    StringBuilder mCadena = new StringBuilder(200);
+                    SDK.fError(aError, mCadena, 200);
+                    MessageBox.Show(this, aError.ToString() + " - " + mCadena.ToString(), "Capturar Contraseña", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
