@@ -86,8 +86,8 @@ namespace UtileriaUUID.Tests
                 "1|FAC|Factura|1|0", "2|NCR|Nota de crédito|1|1", "3|PED|Pedido|0|0", "4|DEV|Devolución|0|1");
             Tabla(uno, "clientes.txt", "CCODIGOC01|CRAZONSO01", "C1|Cliente Uno", "C2|Cliente Dos");
             Tabla(uno, "productos.txt", "CCODIGOP01|CNOMBREP01|CTIPOPRO01|CCONTROL01",
-                "P1|Producto uno|1|0", "S1|Servicio uno|3|0", "P2|Producto dos|1|0");
-            Tabla(uno, "almacenes.txt", "CCODIGOALMACEN|CNOMBREALMACEN", "A1|Almacén uno", "A2|Almacén dos");
+                "P1|Producto uno, caja con 12 piezas|1|0", "S1|Servicio uno|3|0", "P2|Producto dos|1|0");
+            Tabla(uno, "almacenes.txt", "CCODIGOALMACEN|CNOMBREALMACEN", "A1|Almacén uno de la planta norte", "A2|Almacén dos");
             Tabla(uno, "documentos.txt", "CIDDOCUMENTO|CCODIGOCONCEPTO|CCODIGOCLIENTE|CFECHA|CSERIEDO01|CFOLIO|CTOTAL|CUUID",
                 "1|FAC|C1|03/01/2023|A|1.00|100.00|U-1", "2|FAC|C1|03/02/2023|A|2.00|200.00|",
                 "3|NCR|C2|03/03/2023|B|5.00|50.00|", "4|FAC|C2|03/04/2023|A|3.00|300.00|U-3",
