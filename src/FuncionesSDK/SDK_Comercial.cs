@@ -741,9 +741,8 @@ namespace FuncionesSDK
        
 
         /// <summary>
-        /// Returns the directory of each company, not its name. The first entry is added before the
-        /// result of fPosPrimerEmpresa is checked, so when that call fails the list still holds one
-        /// entry with whatever dir holds, which may be empty.
+        /// Returns the directory of each company, not its name. A directory is added only after a
+        /// read that returns 0, so no directory that the SDK did not read makes it into the list.
         /// </summary>
         public static List<string> lista_empresas()
         {
@@ -754,19 +753,18 @@ namespace FuncionesSDK
             // The result goes into the shared static lError, so any other caller reading lError
             // afterwards sees the last result from this walk.
             lError = fPosPrimerEmpresa(ref empresa_id, emp, dir);
-            lista.Add(dir.ToString());
+            if (lError == 0)
+                lista.Add(dir.ToString());
 
-            // The loop adds a directory only after a successful fPosSiguienteEmpresa. Result 2
-            // leaves at once; any other nonzero result skips the add and ends the loop through the
-            // while test.
+            // The loop adds a directory only after a successful fPosSiguienteEmpresa; any nonzero
+            // result leaves at once.
             do
             {
                 // emp and dir are reused across calls, so each read depends on the native side
                 // overwriting the whole string.
                 lError = fPosSiguienteEmpresa(ref empresa_id, emp, dir);
-                // Result 2 is treated as the end of the walk and is not added; the shown code
-                // gives no other meaning for it.
-                if (lError == 2)
+                // Result 2 is the end of the walk; any other nonzero result leaves dir as it was.
+                if (lError != 0)
                     break;
                 lista.Add(dir.ToString());
 

@@ -57,6 +57,11 @@ namespace UtileriaUUID.Tests
             var directorios = new[] { sdk + "/uno", sdk + "/dos" };
             Assert.Equal(directorios, SDK.lista_empresas());
             Assert.Equal(directorios, SDK.GetEmpresasAdminPaq());
+
+            // Once the SDK has ended no company can be read, and neither list makes one up.
+            SDK.fTerminaSDK();
+            Assert.Empty(SDK.lista_empresas());
+            Assert.Empty(SDK.GetEmpresasAdminPaq());
         }
 
         [Fact]
