@@ -466,11 +466,10 @@ namespace FuncionesSDK
         public static extern int fPosEOFValorClasif();
 
         /// <summary>
-        /// aValor is a string, not a StringBuilder, so any value the native side writes into it
-        /// does not come back to the caller.
+        /// aValor receives the value; its capacity must be at least aLen characters.
         /// </summary>
         [DllImport(@"MGWServicios.dll", CharSet=CharSet.Ansi)]
-        public static extern int fLeeDatoParametros(string aCampo, string aValor, int aLen);
+        public static extern int fLeeDatoParametros(string aCampo, StringBuilder aValor, int aLen);
 
         [DllImport(@"MGWServicios.dll", CharSet=CharSet.Ansi)]
         public static extern int fEditaParametros();
