@@ -432,20 +432,20 @@ namespace FuncionesSDK
         public static extern int fSetDatoValorClasif(StringBuilder aCampo, StringBuilder aValor);
 
         /// <summary>
-        /// The struct is passed by value here, while other Alta calls pass their record by ref, so
-        /// the native side gets a copy and any output it writes is lost.
+        /// The id and the record are passed by ref, as in the other Alta calls; the first receives
+        /// the id of the new value.
         /// </summary>
         [DllImport(@"MGWServicios.dll", CharSet = CharSet.Ansi)]
-        public static extern int fAltaValorClasif(int aIdValorClasif, SDK.tValorClasificacion astValorClasif);
+        public static extern int fAltaValorClasif(ref int aIdValorClasif, ref SDK.tValorClasificacion astValorClasif);
 
         [DllImport(@"MGWServicios.dll", CharSet = CharSet.Ansi)]
-        public static extern int fActualizaValorClasif(StringBuilder aCodigoValorClasif, SDK.tValorClasificacion astValorClasif);
+        public static extern int fActualizaValorClasif(StringBuilder aCodigoValorClasif, ref SDK.tValorClasificacion astValorClasif);
 
         [DllImport(@"MGWServicios.dll", CharSet = CharSet.Ansi)]
         public static extern int fEliminarValorClasif(int aClasificacionDe, int aNumClasificacion, StringBuilder aCodigoValorClasif);
 
         [DllImport(@"MGWServicios.dll", CharSet = CharSet.Ansi)]
-        public static extern int fLlenaRegistroValorClasif(SDK.tValorClasificacion astValorClasif);
+        public static extern int fLlenaRegistroValorClasif(ref SDK.tValorClasificacion astValorClasif);
 
         [DllImport(@"MGWServicios.dll", CharSet = CharSet.Ansi)]
         public static extern int fPosPrimerValorClasif();
