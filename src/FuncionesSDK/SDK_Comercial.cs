@@ -290,11 +290,10 @@ namespace FuncionesSDK
         public static extern int fInsertarMovimiento();
 
         /// <summary>
-        /// A C# long is 64-bit; if the native side expects 32-bit ids, the arguments will not line
-        /// up.
+        /// The ids are 32-bit, as in the other calls that take a document or movement id.
         /// </summary>
         [DllImport(@"MGWServicios.dll", CharSet=CharSet.Ansi)]
-        public static extern int fBorraMovimiento(long aIdDocumento, long aIdMovimiento);
+        public static extern int fBorraMovimiento(int aIdDocumento, int aIdMovimiento);
 
         [DllImport(@"MGWServicios.dll", CharSet = CharSet.Ansi)]
         public static extern int fAltaCteProv(ref int aIdCteProv, ref SDK.tCteProv astCteProv);
@@ -487,10 +486,10 @@ namespace FuncionesSDK
         public static extern int fBuscaDireccionCteProv(string lCodCteProv, byte lTipoDireccion);
 
         /// <summary>
-        /// idDocumento is a 64-bit long; the same size question applies as in fBorraMovimiento.
+        /// idDocumento is 32-bit, as in fBorraMovimiento.
         /// </summary>
         [DllImport(@"MGWServicios.DLL", CharSet = CharSet.Ansi)]
-        public static extern int fBuscaDireccionDocumento(long idDocumento, byte lTipoDireccion);
+        public static extern int fBuscaDireccionDocumento(int idDocumento, byte lTipoDireccion);
 
         [DllImport(@"MGWServicios.DLL", CharSet = CharSet.Ansi)]
         public static extern int fLeeDatoDireccion(string aCampo, StringBuilder aValor, int aLen);
