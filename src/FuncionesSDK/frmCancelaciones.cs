@@ -243,13 +243,12 @@ namespace FuncionesSDK
                             cmdQueryAdmDocsFE.ExecuteNonQuery();
                         }
 
+                        // Only a row whose update went through leaves the grid.
+                        dgvRelaciones.Rows.Remove(row);
                     }
                     finally
                     {
-                        // Runs even when the update throws, so the row leaves the grid whether or
-                        // not the update succeeded.
                         oleDbConn.Close();
-                        dgvRelaciones.Rows.Remove(row);
                     }
                 }
                 
