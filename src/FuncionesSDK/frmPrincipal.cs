@@ -94,8 +94,8 @@ namespace FuncionesSDK
         /** Evento del formulario al darse el click para abrir la empresa en CONTPAQ I */
 		private void btnIngresar_Click_1(object sender, EventArgs e)
 		{
-			// The combo holds company names, so rutaEmpresa gets the displayed name, and the same
-			// text is what fAbreEmpresa receives.
+			// The combo holds company directories (the SDK's third buffer in listaEmpresasNombre), so
+			// rutaEmpresa and fAbreEmpresa get the chosen directory, and nombreEmpresa its name.
 			rutaEmpresa = cboEmpresas.SelectedItem.ToString();
 			nombreEmpresa = SDK.selecListaValor(cboEmpresas.SelectedItem.ToString(), dEmpresas);
 
