@@ -17,7 +17,7 @@ namespace FuncionesSDK
         private static StringBuilder aValor2;
         private static StringBuilder aValor3;
 
-        private static List<string> listaProdroductos = new List<string>();
+        private static List<string> listaProductos = new List<string>();
         private static List<string> listaAlmacenes = new List<string>();
         /// <summary>
         /// Reads a field of the product the SDK cursor currently points at, into a 255-character
@@ -88,7 +88,7 @@ namespace FuncionesSDK
         /// </summary>
         public static List<string> todosProductos()                  //para almacenar en una tabla
         {
-            listaProdroductos.Clear();
+            listaProductos.Clear();
             aValor = new StringBuilder(30);
             aValor2 = new StringBuilder(60);
             StringBuilder aValor3 = new StringBuilder(10);
@@ -97,7 +97,7 @@ namespace FuncionesSDK
             SDK.lError = SDK.fLeeDatoProducto("CNOMBREP01", aValor2, 60);
             // The first record is added before any empty check, so an empty first code still lands
             // in the list.
-            listaProdroductos.Add(aValor.ToString());
+            listaProductos.Add(aValor.ToString());
             do
             {
                 SDK.lError = SDK.fPosSiguienteProducto();
@@ -107,9 +107,9 @@ namespace FuncionesSDK
                 // Stops before adding, so the empty code that marks the end is never stored.
                 if (aValor.ToString() == "")
                     break;
-                listaProdroductos.Add(aValor.ToString());
+                listaProductos.Add(aValor.ToString());
             } while ((aValor.ToString() != ""));
-            return listaProdroductos;
+            return listaProductos;
         }
         public static List<string> todosAlmacenes()            //para almacenar en una lista
         {

@@ -94,7 +94,7 @@ namespace FuncionesSDK
         public static extern int fEliminarProducto(string aCodProducto);
 
         [DllImport("MGWServicios.dll", CharSet = CharSet.Ansi)]
-        public static extern int fLeeDatoProducto(string aCampo, StringBuilder aValr, int aLen);
+        public static extern int fLeeDatoProducto(string aCampo, StringBuilder aValor, int aLen);
 
         [DllImport(@"MGWServicios.dll")]
         public static extern int fSetDescripcionProducto(string aCampo, string aValor);
@@ -595,7 +595,7 @@ namespace FuncionesSDK
         /// The first ref argument receives the id of the new unit.
         /// </summary>
         [DllImport(@"MGWServicios.DLL", CharSet = CharSet.Ansi)]
-        public static extern int fAltaUnidad(ref int aIdDocuaIdUnidadmento, ref SDK.tUnidad astUnidad);
+        public static extern int fAltaUnidad(ref int aIdUnidad, ref SDK.tUnidad astUnidad);
 
         [DllImport(@"MGWServicios.DLL", CharSet = CharSet.Ansi)]
         public static extern int fEditaUnidad();
