@@ -35,7 +35,7 @@ namespace FuncionesSDK
         private DataGridViewTextBoxColumn colSerieFE;
         private DataGridViewTextBoxColumn colFolioFE;
         private DataGridViewTextBoxColumn colTotalFE;
-        private DataGridViewTextBoxColumn colIdDoctoJallavik;
+        private DataGridViewTextBoxColumn colIdDoctoSecudoc;
         private DataGridViewTextBoxColumn colIdDoctoFE;
         private Button btnActualizar1;
         private Button btnActualizar2;
@@ -94,7 +94,7 @@ namespace FuncionesSDK
             this.colSerieFE = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colFolioFE = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colTotalFE = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colIdDoctoJallavik = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colIdDoctoSecudoc = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colIdDoctoFE = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnRelacionar = new System.Windows.Forms.Button();
             this.btnActualizar1 = new System.Windows.Forms.Button();
@@ -315,7 +315,7 @@ namespace FuncionesSDK
             this.colSerieFE,
             this.colFolioFE,
             this.colTotalFE,
-            this.colIdDoctoJallavik,
+            this.colIdDoctoSecudoc,
             this.colIdDoctoFE});
             this.dgvRelaciones.Location = new System.Drawing.Point(0, 0);
             this.dgvRelaciones.Name = "dgvRelaciones";
@@ -396,13 +396,13 @@ namespace FuncionesSDK
             this.colTotalFE.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colTotalFE.Width = 90;
             // 
-            // colIdDoctoJallavik
+            // colIdDoctoSecudoc
             // 
-            this.colIdDoctoJallavik.HeaderText = "IdDoctoJallavik";
-            this.colIdDoctoJallavik.Name = "colIdDoctoJallavik";
-            this.colIdDoctoJallavik.ReadOnly = true;
-            this.colIdDoctoJallavik.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colIdDoctoJallavik.Visible = false;
+            this.colIdDoctoSecudoc.HeaderText = "IdDoctoSecudoc";
+            this.colIdDoctoSecudoc.Name = "colIdDoctoSecudoc";
+            this.colIdDoctoSecudoc.ReadOnly = true;
+            this.colIdDoctoSecudoc.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.colIdDoctoSecudoc.Visible = false;
             // 
             // colIdDoctoFE
             // 
