@@ -85,13 +85,12 @@ namespace FuncionesSDK
         private void fFiltraUUID()
         {
             // Replaces the list on every call, so the relation grid always sees the latest filter.
-            listUUIDFiltrado = listDocumentosSD.FindAll(existeEnFE);
+            listUUIDFiltrado = listDocumentosSD.FindAll(noExisteEnFE);
         }
 
-        private Boolean existeEnFE(Documentos obj)
+        private Boolean noExisteEnFE(Documentos obj)
         {
-            // Keeps a document only when no entry in listDocumentos has the same UUID. Despite the
-            // name, a true result means the UUID is absent.
+            // Keeps a document only when no entry in listDocumentos has the same UUID.
             return !listDocumentos.Exists(x => x.vUUID == obj.vUUID);
         }
 
@@ -138,13 +137,13 @@ namespace FuncionesSDK
                 int aEstatusCancelacion = 0;
                 object UUID = dataRow.Cells[0].Value;
                 object Serie = dataRow.Cells[1].Value;
-                object Totals = dataRow.Cells[4].Value;
+                object Total = dataRow.Cells[4].Value;
                 // The concept is looked up by its display name in the combo box.
                 string Concepto = listConceptos.Find(x => x.vNombreConcepto == cbConcepto.Text).vIdConcepto;
 
                 // "02" is the cancellation reason named in lblAdvertencia. Only UUID,
                 // serie, total, concept and password come from the form.
-                aError = SDK.fCancelaUUID40(UUID.ToString(), "02", "", Serie.ToString(), Convert.ToDouble(Totals), Concepto, txtContrasenaCan.Text, ref aEstatusCancelacion);
+                aError = SDK.fCancelaUUID40(UUID.ToString(), "02", "", Serie.ToString(), Convert.ToDouble(Total), Concepto, txtContrasenaCan.Text, ref aEstatusCancelacion);
 
                 if (aError == 0)
                 {
@@ -198,7 +197,7 @@ namespace FuncionesSDK
             if (dgvRelaciones.SelectedRows.Count > 0){ 
                 
                 // Row count before the loop, used afterwards to detect whether anything changed.
-                int cantCells = dgvRelaciones.Rows.Count;
+                int cantFilas = dgvRelaciones.Rows.Count;
             
                 OleDbConnection oleDbConn = new OleDbConnection("Provider=vfpoledb.1;" + "Data Source=" + frmPrincipal.rutaEmpresa + ";" + "Collating Sequence=general");
 
@@ -253,7 +252,7 @@ namespace FuncionesSDK
                 }
                 
                 // Reloads the lists only when at least one row was removed.
-                if (cantCells != dgvRelaciones.Rows.Count)
+                if (cantFilas != dgvRelaciones.Rows.Count)
                 { 
                     funcionesGenerales.todosDocumentosFE(listDocumentos, listClientes, listConceptos, listDoctoSinU);
                     funcionesGenerales.DocumentosSecudoc(listDocumentosSD);

@@ -133,21 +133,21 @@ namespace FuncionesSDK
 		{
 			dEmpresas = new System.Collections.Generic.Dictionary<string, string>();
 
-			StringBuilder oNombreBD = new StringBuilder(255);
 			StringBuilder oNombreEmpresa = new StringBuilder(255);
+			StringBuilder oDirectorioEmpresa = new StringBuilder(255);
 
 			int piEmpresa = 0;
 
 			// The first position is listed too; the loop moves to the next one after each add.
-			SDK.lError = SDK.fPosPrimerEmpresa(ref piEmpresa, oNombreBD, oNombreEmpresa);
+			SDK.lError = SDK.fPosPrimerEmpresa(ref piEmpresa, oNombreEmpresa, oDirectorioEmpresa);
 
 			while (SDK.lError == 0)
 			{
-				// A repeated company name makes Add throw.
-				dEmpresas.Add(oNombreEmpresa.ToString(), oNombreBD.ToString());
-				cboEmpresas.Items.Add(oNombreEmpresa.ToString());
+				// A repeated company directory makes Add throw.
+				dEmpresas.Add(oDirectorioEmpresa.ToString(), oNombreEmpresa.ToString());
+				cboEmpresas.Items.Add(oDirectorioEmpresa.ToString());
 
-				SDK.lError = SDK.fPosSiguienteEmpresa(ref piEmpresa, oNombreBD, oNombreEmpresa);
+				SDK.lError = SDK.fPosSiguienteEmpresa(ref piEmpresa, oNombreEmpresa, oDirectorioEmpresa);
 			}
 
 			// Throws if no company was added.

@@ -192,7 +192,7 @@ namespace FuncionesSDK
 			listConceptos.Clear();
 			cmbConcepto.Items.Clear();
 
-			StringBuilder oCodigoConcepto = new StringBuilder(30);
+			StringBuilder oIdConcepto = new StringBuilder(30);
 			StringBuilder oCodigoAlfaConcepto = new StringBuilder(30);
 			StringBuilder oNombreConcepto = new StringBuilder(60);
 			StringBuilder oBanderaCFD = new StringBuilder(10 + 1);
@@ -201,7 +201,7 @@ namespace FuncionesSDK
 			SDK.lError = SDK.fPosPrimerConceptoDocto();
 			while (SDK.lError == 0)
 			{
-				SDK.lError = SDK.fLeeDatoConceptoDocto("CIDCONCE01", oCodigoConcepto, 30);
+				SDK.lError = SDK.fLeeDatoConceptoDocto("CIDCONCE01", oIdConcepto, 30);
 				SDK.lError = SDK.fLeeDatoConceptoDocto("CCODIGOC01", oCodigoAlfaConcepto, 30);
 				SDK.lError = SDK.fLeeDatoConceptoDocto("CNOMBREC01", oNombreConcepto, 60);
 				SDK.lError = SDK.fLeeDatoConceptoDocto("CESCFD", oBanderaCFD, 10 + 1);
@@ -209,7 +209,7 @@ namespace FuncionesSDK
 
 				if (oBanderaCFD.ToString().Equals("1"))
 				{
-					listConceptos.Add(new Conceptos() { vIdConcepto = oCodigoConcepto.ToString(), vCodigoConcepto = oCodigoAlfaConcepto.ToString(), vNombreConcepto = oNombreConcepto.ToString() });
+					listConceptos.Add(new Conceptos() { vIdConcepto = oIdConcepto.ToString(), vCodigoConcepto = oCodigoAlfaConcepto.ToString(), vNombreConcepto = oNombreConcepto.ToString() });
 
 					cmbConcepto.Items.Add(oNombreConcepto.ToString());
 				}
