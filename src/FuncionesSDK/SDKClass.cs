@@ -15,7 +15,6 @@ namespace FuncionesSDK
         private static int lError;
         private static StringBuilder aValor;
         private static StringBuilder aValor2;
-        private static StringBuilder aValor3;
 
         private static List<string> listaProductos = new List<string>();
         private static List<string> listaAlmacenes = new List<string>();
@@ -25,8 +24,7 @@ namespace FuncionesSDK
         /// </summary>
         public static string leeDatoProducto(string campo)
         {
-            StringBuilder Valor;
-            Valor = new StringBuilder(255);
+            StringBuilder Valor = new StringBuilder(255);
             SDK.fLeeDatoProducto(campo, Valor, 255);
             return Valor.ToString();
         }
@@ -44,7 +42,7 @@ namespace FuncionesSDK
             // empty.
             do
             {
-                if ((leeDatoProducto("CTIPOPRO01").Equals(num)))
+                if (leeDatoProducto("CTIPOPRO01").Equals(num))
                 {
                     listaProductos.Add(codigos);
                 }
@@ -57,8 +55,7 @@ namespace FuncionesSDK
 
         public static string leeDatoCliente(string campo)
         {
-            StringBuilder Valor;
-            Valor = new StringBuilder(255);
+            StringBuilder Valor = new StringBuilder(255);
             SDK.fLeeDatoCteProv(campo, Valor, 255);
             return Valor.ToString();
         }
@@ -108,7 +105,7 @@ namespace FuncionesSDK
                 if (aValor.ToString() == "")
                     break;
                 listaProductos.Add(aValor.ToString());
-            } while ((aValor.ToString() != ""));
+            } while (aValor.ToString() != "");
             return listaProductos;
         }
         public static List<string> todosAlmacenes()            //para almacenar en una lista
@@ -128,7 +125,7 @@ namespace FuncionesSDK
                 if (aValor.ToString() == "")
                     break;
                 listaAlmacenes.Add(aValor.ToString());
-            } while ((aValor.ToString() != ""));
+            } while (aValor.ToString() != "");
             return listaAlmacenes;
         }
         /// <summary>
@@ -157,19 +154,17 @@ namespace FuncionesSDK
         public extern static void SendMessage(System.IntPtr hWnd, int wMsg, int wParam, int lParam);
         public static string txtVacio(string dato)
         {
-            string otro="";
             if (dato == null)
-                return otro;
+                return "";
             else
                 return dato;
         }
         public static string objVacio(object dato)
         {
-            string otro="";
             if (dato != null)
                 return dato.ToString();
             else
-                return otro;
+                return "";
         }
 
         /// <summary>
@@ -177,9 +172,8 @@ namespace FuncionesSDK
         /// </summary>
         public static string numVacio(string dato)
         {
-            string otro="0";
             if (dato == null || dato.Equals(""))
-                return otro;
+                return "0";
             else
                 return dato;
         }
@@ -188,11 +182,10 @@ namespace FuncionesSDK
         /// </summary>
         public static string numVacioObj(object dato)
         {
-            string otro = "0";
             if (dato!=null)
                 return dato.ToString();
             else
-                return otro;
+                return "0";
         }
     }
 }

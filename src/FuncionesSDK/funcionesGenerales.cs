@@ -20,7 +20,6 @@ namespace FuncionesSDK
 		/// </summary>
 		public static string selecLista(string valorLista, Dictionary<string, string> diccionario)
 		{
-			string valorDic = string.Empty;
 			string llaveDic = string.Empty;
 
 			foreach (KeyValuePair<string, string> i in diccionario)
@@ -97,13 +96,7 @@ namespace FuncionesSDK
 		{
 			listDocumentosSD.Clear();
 			string sqlConnectionStringD = "Data Source=" + System.IO.Path.Combine(frmPrincipal.rutaEmpresa, "Secudoc.db");
-			DateTime dtimeActualD;
-			DateTime dtimeActualD2;
-
-			dtimeActualD = DateTime.Now;
-			double lFechaActualD = dtimeActualD.ToOADate();
-			dtimeActualD2 = DateTime.ParseExact("19/01/2022", "dd/MM/yyyy", null);
-			double lFechaInicioD = dtimeActualD2.ToOADate();
+			double lFechaInicioD = DateTime.ParseExact("19/01/2022", "dd/MM/yyyy", null).ToOADate();
 
 			using (var sqlConnectionD = new SqliteConnection(sqlConnectionStringD))
 			{
@@ -131,50 +124,30 @@ namespace FuncionesSDK
 						XmlNode nodeD = xmlDocD.GetElementsByTagName("cfdi:Comprobante").Item(0);
 
 						string sSerieD = "";
-						XmlNode nodeSD;
-						if (nodeD.Attributes.GetNamedItem("Serie") != null)
+						XmlNode nodeSD = nodeD.Attributes.GetNamedItem("Serie");
+						if (nodeSD != null)
 						{
-							nodeSD = nodeD.Attributes.GetNamedItem("Serie");
 							sSerieD = nodeSD.Value;
 						}
 
 
-						XmlNode nodeTipoDocto;
-						string sTipoDoctoD;
-						nodeTipoDocto = nodeD.Attributes.GetNamedItem("TipoDeComprobante");
-						sTipoDoctoD = nodeTipoDocto.Value;
+						string sTipoDoctoD = nodeD.Attributes.GetNamedItem("TipoDeComprobante").Value;
 
-						XmlNode nodeFolioD;
-						string sFolioD;
-						nodeFolioD = nodeD.Attributes.GetNamedItem("Folio");
-						sFolioD = nodeFolioD.Value;
+						string sFolioD = nodeD.Attributes.GetNamedItem("Folio").Value;
 
-						XmlNode nodeTotalD;
-						string sTotalD;
-						nodeTotalD = nodeD.Attributes.GetNamedItem("Total");
-						sTotalD = nodeTotalD.Value;
+						string sTotalD = nodeD.Attributes.GetNamedItem("Total").Value;
 
-						XmlNode nodeFechaD;
-						string sFechaD;
-						string sHoraD;
-						nodeFechaD = nodeD.Attributes.GetNamedItem("Fecha");
-						sFechaD = nodeFechaD.Value;
+						string sFechaD = nodeD.Attributes.GetNamedItem("Fecha").Value;
 						// Fecha is split at "T": "2022-01-20T10:15:00" gives date "2022-01-20" and
 						// time "10:15:00".
-						sHoraD = sFechaD.Substring(sFechaD.IndexOf("T") + 1);
+						string sHoraD = sFechaD.Substring(sFechaD.IndexOf("T") + 1);
 						sFechaD = sFechaD.Substring(0, sFechaD.IndexOf("T"));
 
 						nodeD = xmlDocD.GetElementsByTagName("cfdi:Receptor").Item(0);
 
-						XmlNode nodeRFCRecD;
-						string sRFCRecD;
-						nodeRFCRecD = nodeD.Attributes.GetNamedItem("Rfc");
-						sRFCRecD = nodeRFCRecD.Value;
+						string sRFCRecD = nodeD.Attributes.GetNamedItem("Rfc").Value;
 
-						XmlNode nodeNombreRecD;
-						string sNombreRecD;
-						nodeNombreRecD = nodeD.Attributes.GetNamedItem("Nombre"); 
-						sNombreRecD = nodeNombreRecD.Value;
+						string sNombreRecD = nodeD.Attributes.GetNamedItem("Nombre").Value;
 
 						listDocumentosSD.Add(new Documentos() { vIdDocto = sIdDoctoD, vUUID = sUUIDD, vSerie = sSerieD, vFolio = sFolioD, vTotal = sTotalD, vRFCReceptor = sRFCRecD, vRazonRec = sNombreRecD, vFechaEmision = sFechaD, vHoraEmision = sHoraD, vTipoDocto = sTipoDoctoD, vCertificado = sCertificado });
 					}
@@ -243,8 +216,6 @@ namespace FuncionesSDK
 
 					while (SDK.fPosEOF() == 0)
 					{
-						string sSerie;
-
 						StringBuilder oIdDocto = new StringBuilder(255);
 						StringBuilder oSUUID = new StringBuilder(255);
 						StringBuilder oSerie = new StringBuilder(255);
@@ -256,7 +227,7 @@ namespace FuncionesSDK
 						SDK.rError("fLeeDatoDocumento", SDK.fLeeDatoDocumento("CFOLIO", oFolio, 255));
 						SDK.rError("fLeeDatoDocumento", SDK.fLeeDatoDocumento("CTOTAL", oTotal, 255));
 
-						sSerie = oSerie.ToString();
+						string sSerie = oSerie.ToString();
 
 						// The folio must go in as a number before it is trimmed below.
 						SDK.fDocumentoUUID(conce.vCodigoConcepto, sSerie, Convert.ToDouble(oFolio.ToString()), oSUUID);
@@ -315,8 +286,6 @@ namespace FuncionesSDK
 		{
 			dClientes.Clear();
 
-			List<string> listClientes = new List<string>();
-
 			StringBuilder oCodigoCteProv = new StringBuilder(30);
 			StringBuilder oNombreCteProv = new StringBuilder(60);
 
@@ -324,7 +293,6 @@ namespace FuncionesSDK
 
 			SDK.lError = SDK.fLeeDatoCteProv("CCODIGOC01", oCodigoCteProv, 30);
 			SDK.lError = SDK.fLeeDatoCteProv("CRAZONSO01", oNombreCteProv, 60);
-			listClientes.Add(oCodigoCteProv.ToString());
 			dClientes.Add(oCodigoCteProv.ToString(), oNombreCteProv.ToString());
 
 			if (oCodigoCteProv.ToString() != "")
