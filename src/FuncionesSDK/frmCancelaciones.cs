@@ -106,7 +106,7 @@ namespace FuncionesSDK
                 {
                     // Cancellation runs only if the license info initializes with result 0.
                     // Otherwise nothing is sent and no message is shown here.
-                    if ((SDK.rError("fInicializaLicenseInfo", SDK.fInicializaLicenseInfo(frmPrincipal.sSistema))) == 0)
+                    if (SDK.rError("fInicializaLicenseInfo", SDK.fInicializaLicenseInfo(frmPrincipal.sSistema)) == 0)
                     {
                         fCancelarSeleccionados();
 
@@ -229,12 +229,12 @@ namespace FuncionesSDK
                             // the same order as the ? marks in the statement.
                             cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToDouble(uuid.vIdDocto));
                             cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToDouble(uuid.vCertificado));
-                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToString(uuid.vHoraEmision));
-                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToString(uuid.vTipoDocto));
-                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToString(uuid.vRFCReceptor));
-                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToString(uuid.vRazonRec));
+                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", uuid.vHoraEmision);
+                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", uuid.vTipoDocto);
+                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", uuid.vRFCReceptor);
+                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", uuid.vRazonRec);
                             cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToDouble(uuid.vTotal));
-                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToString(uuid.vUUID));
+                            cmdQueryAdmDocsFE.Parameters.AddWithValue("?", uuid.vUUID);
                             // Cell 9 holds the hidden vIdDocto of the matching document that
                             // receives the data.
                             cmdQueryAdmDocsFE.Parameters.AddWithValue("?", Convert.ToInt32(row.Cells[9].Value));
