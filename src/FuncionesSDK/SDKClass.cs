@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
-using static FuncionesSDK.SDK;
-using static FuncionesSDK.funciones;
 using System.Runtime.InteropServices;
-using Microsoft.Data.Sqlite;
-using System.Runtime.Versioning;
 
 namespace FuncionesSDK
 {
