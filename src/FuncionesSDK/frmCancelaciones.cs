@@ -105,7 +105,7 @@ namespace FuncionesSDK
                 if (txtContrasenaCan.Text.Length > 0)
                 {
                     // Cancellation runs only if the license info initializes with result 0.
-                    // Otherwise nothing is sent and no message is shown here.
+                    // Otherwise nothing is sent, and rError shows the SDK's message.
                     if (SDK.rError("fInicializaLicenseInfo", SDK.fInicializaLicenseInfo(frmPrincipal.sSistema)) == 0)
                     {
                         fCancelarSeleccionados();

@@ -19,8 +19,7 @@ namespace FuncionesSDK
 		public static byte sSistema;
 		public static byte esPruebas;
 		/// <summary>
-		/// Only the flags below are read on close; this one is set here and not read in the code
-		/// shown.
+		/// Only the flags below are read on close; this one is set here and read nowhere.
 		/// </summary>
 		public static byte inicioSesionSDK = 1;
 		
