@@ -117,7 +117,10 @@ namespace FuncionesSDK
 						string sUUIDD = reader.GetString(2);
 						string sCertificado = reader.GetString(3);
 
-						xmlDocD.Load(reader.GetStream(1));
+						using (var streamD = reader.GetStream(1))
+						{
+							xmlDocD.Load(streamD);
+						}
 
 						XmlNode nodeD = xmlDocD.GetElementsByTagName("cfdi:Comprobante").Item(0);
 

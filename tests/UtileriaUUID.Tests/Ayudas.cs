@@ -112,7 +112,7 @@ namespace UtileriaUUID.Tests
         /// <summary>Adds a stamped CFDI to the company's Secudoc.db.</summary>
         public static void Estampado(string empresa, int id, string uuid, string serie, string folio, string total, double registro = 45000)
         {
-            using (var conexion = new SqliteConnection("Data Source=" + Path.Combine(empresa, "Secudoc.db")))
+            using (var conexion = new SqliteConnection("Data Source=" + Path.Combine(empresa, "Secudoc.db") + ";Pooling=False"))
             {
                 conexion.Open();
                 var orden = conexion.CreateCommand();
