@@ -109,7 +109,8 @@ namespace UtileriaUUID.Tests
             File.WriteAllLines(Path.Combine(carpeta, archivo), lineas);
         }
 
-        /// <summary>Adds a stamped CFDI to the company's Secudoc.db.</summary>
+        /// <summary>Adds a stamped CFDI to the company's Secudoc.db through a connection of its own, as the
+        /// system that stamps CFDIs writes it.</summary>
         public static void Estampado(string empresa, int id, string uuid, string serie, string folio, string total, double registro = 45000)
         {
             using (var conexion = new SqliteConnection("Data Source=" + Path.Combine(empresa, "Secudoc.db") + ";Pooling=False"))
